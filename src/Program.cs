@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 namespace SetITHitWebDAVServerLicense
@@ -46,7 +47,7 @@ namespace SetITHitWebDAVServerLicense
             {
                 // Any requested wizard version maps to the one file beside this executable, so the
                 // version compiled into the call need not match the installed one.
-                return Assembly.LoadFrom(Path.Combine(Path.GetDirectoryName(new Uri(Assembly.GetCallingAssembly().EscapedCodeBase).LocalPath), @"ITHit.WebDAV.Server.Wizard.dll"));
+                return Assembly.LoadFrom(Path.Combine(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().EscapedCodeBase).LocalPath), @"ITHit.WebDAV.Server.Wizard.dll"));
             }
             return null;
         }
@@ -56,6 +57,7 @@ namespace SetITHitWebDAVServerLicense
         /// resolver is registered; naming it inside Main could make the JIT load the assembly
         /// before the handler exists.
         /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
         private static void RunRegWizard()
         {           
             ITHit.WebDAV.Server.Wizard5_5_3491_11.WebDavWizard.RegistrationRun();
